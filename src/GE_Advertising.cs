@@ -71,7 +71,6 @@ public class GE_Advertising : MonoBehaviour
         appID = appIDs[1];
         _interstitialIDs = admobInterstitialIDs;
 
-        RegisterEvents();
         StartAdvertisers();
     }
 

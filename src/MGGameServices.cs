@@ -247,6 +247,7 @@ public class MGGameServices
             var client = SA.Android.GMS.Auth.AN_GoogleSignIn.GetClient(gso);
             client.SignOut(()=> {
                 Debug.Log("Account signed out");
+                isReadyAndroid = false;
             } );
 
         }
@@ -265,6 +266,7 @@ public class MGGameServices
                 {
                     isReadyAndroid = true;
                     Debug.Log("Google play " + isReadyAndroid + " " + result.Account.GetDisplayName());
+                    SubmitQueued();
 
                 }
                 else
@@ -275,6 +277,7 @@ public class MGGameServices
                         {
                             isReadyAndroid = true;
                             // Connected!
+                            SubmitQueued();
                         }
                         else
                         {
@@ -310,33 +313,69 @@ public class MGGameServices
         Debug.Log ("Starting initial sign in");
     }
 
+    // submits what was queued while signed out, then tells listeners
+    static void SubmitQueued()
+    {
+        foreach (var qs in _queuedScores)
+        {
+            SubmitScoreAndroid(qs.score, qs.id);
+        }
+        foreach (var qa in _queuedAchievements)
+        {
+            SubmitAchievementAndroid(qa.val, qa.id, qa.showBanner);
+        }
+        _queuedScores.Clear();
+        _queuedAchievements.Clear();
+        if (OnSignedIn != null)
+        {
+            OnSignedIn();
+        }
+    }
+
     static void SubmitScoreAndroid(int score, string id)
     {
+        SA.Android.GMS.Games.AN_Games.GetClient().SubmitScore(id, score, result => {
+            Debug.Log("MGGS: score " + score + " to " + id + ": " + (result.IsSucceeded ? "submitted" : result.Error.FullMessage));
+        });
     }
 
     #region internal methods
 
     static void ShowLeaderboardAndroid(string id)
     {
-
+        SA.Android.GMS.Games.AN_Games.GetClient().ShowLeaderboard(id);
     }
 
     static void ShowLeaderboardsAndroid()
     {
+        SA.Android.GMS.Games.AN_Games.GetClient().ShowAllLeaderboards();
     }
 
     static void ShowAchievementsAndroid() 
     {
+        SA.Android.GMS.Games.AN_Games.GetClient().ShowAchievements();
     }
 
     static void SubmitAchievementAndroid(float val, string id, bool showBanner) 
     {
-
+        SA.Android.GMS.Games.AN_Games.GetClient().SetAchievementProgress(id, val, showBanner, result => {
+            Debug.Log("MGGS: achievement " + id + " at " + val + ": " + (result.IsSucceeded ? "submitted" : result.Error.FullMessage));
+        });
     }
 
     static void LoadScoresAndroid(string id)
     {
-        
+        SA.Android.GMS.Games.AN_Games.GetClient().LoadBestScores(id, result => {
+            dailyBests[id] = result.DailyBest;
+            dailyBestPlayers[id] = result.DailyBestPlayer;
+            allTimeBests[id] = result.AllTimeBest;
+            allTimeBestPlayers[id] = result.AllTimeBestPlayer;
+            leaderboardLoaded = true;
+            if (OnLeaderboardsLoaded != null)
+            {
+                OnLeaderboardsLoaded();
+            }
+        });
     }
     #endregion
     #endregion

@@ -1,0 +1,5 @@
+public class CarStringData
+{
+	public string prefabName;
+	public string carDataID;
+}

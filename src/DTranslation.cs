@@ -1,0 +1,4 @@
+public static class DTranslation
+{
+	public enum eLanguage { en, fr, de, es, ja }
+}

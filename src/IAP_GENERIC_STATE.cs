@@ -1,0 +1,6 @@
+public enum IAP_GENERIC_STATE
+{
+	succeeded,
+	failed,
+	deferred
+}

@@ -1,0 +1,57 @@
+// Stand-in for the ironSource ads SDK: the agent; ads "play" at once, raising their events in order.
+public class IronSourceAgent
+{
+	bool _started;
+	bool _interstitialReady;
+
+	internal IronSourceAgent()
+	{
+	}
+
+	public void init(string appKey)
+	{
+		_started = true;
+	}
+
+	public void validateIntegration()
+	{
+		UnityEngine.Debug.Log("IronSource: integration valid");
+	}
+
+	public void onApplicationPause(bool isPaused)
+	{
+		UnityEngine.Debug.Log("IronSource: application " + (isPaused ? "paused" : "resumed"));
+	}
+
+	public void loadInterstitial()
+	{
+		_interstitialReady = true;
+		IronSourceEvents.raiseInterstitialAdReady();
+	}
+
+	public bool isInterstitialReady()
+	{
+		return _interstitialReady;
+	}
+
+	public void showInterstitial()
+	{
+		if (!_interstitialReady) return;
+		_interstitialReady = false;
+		IronSourceEvents.raiseInterstitialAdOpened();
+		IronSourceEvents.raiseInterstitialAdClosed();
+	}
+
+	public bool isRewardedVideoAvailable()
+	{
+		return _started;
+	}
+
+	public void showRewardedVideo()
+	{
+		if (!_started) return;
+		IronSourceEvents.raiseRewardedVideoAdOpened();
+		IronSourceEvents.raiseRewardedVideoAdRewarded(new IronSourcePlacement("rewarded_video"));
+		IronSourceEvents.raiseRewardedVideoAdClosed();
+	}
+}

@@ -1,0 +1,31 @@
+// Stand-in for the Android Native plug-in's billing inventory: the store's products and the user's purchases.
+using System.Collections.Generic;
+
+namespace SA.Android.Vending.Billing
+{
+	public class AN_Inventory
+	{
+		internal AN_Inventory()
+		{
+		}
+
+		public List<AN_ProductDetails> Products { get; } = new List<AN_ProductDetails>();
+		public List<AN_Purchase> Purchases { get; } = new List<AN_Purchase>();
+
+		public AN_ProductDetails GetProductById(string productId)
+		{
+			return Products.Find(p => p.ProductId == productId);
+		}
+
+		// For tests only: the game never adds products or purchases.
+		public void AddProduct(string productId, string price)
+		{
+			Products.Add(new AN_ProductDetails(productId, price));
+		}
+
+		public void AddPurchase(string productId)
+		{
+			Purchases.Add(new AN_Purchase(productId));
+		}
+	}
+}

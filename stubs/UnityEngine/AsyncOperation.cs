@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's UnityEngine.AsyncOperation: every operation is done at once.
+namespace UnityEngine
+{
+	public class AsyncOperation
+	{
+		public bool isDone { get { return true; } }
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine's UnityEngine.AudioClip: a named clip with no samples.
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+		{
+			return new AudioClip { name = name };
+		}
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine's UnityEngine.CameraClearFlags.
+namespace UnityEngine
+{
+	public enum CameraClearFlags
+	{
+		Skybox,
+		SolidColor,
+		Depth,
+		Nothing
+	}
+}

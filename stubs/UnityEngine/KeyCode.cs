@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine's UnityEngine.KeyCode (the keys the host can press).
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		None,
+		Escape,
+		Return,
+		Space,
+		UpArrow,
+		DownArrow,
+		LeftArrow,
+		RightArrow
+	}
+}
