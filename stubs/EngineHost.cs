@@ -15,6 +15,8 @@ public static class EngineHost
 	static readonly List<Routine> _routines = new List<Routine>();
 	static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
 
+	internal static event Action frameEnded;
+
 	public static bool quitRequested { get; internal set; }
 	public static readonly List<string> log = new List<string>();
 
@@ -45,6 +47,7 @@ public static class EngineHost
 		Time.frameCount = 0;
 		SetScreen(1080, 1920, 420f);
 		quitRequested = false;
+		frameEnded = null;
 		log.Clear();
 	}
 
@@ -118,6 +121,7 @@ public static class EngineHost
 		foreach (Routine r in _routines.ToArray()) step(r);
 		Input.keysDown.Clear();
 		Input.mouseDown = Input.mouseUp = false;
+		if (frameEnded != null) frameEnded();
 	}
 
 	static void collect(GameObject go, List<MonoBehaviour> into)

@@ -1,4 +1,4 @@
-// Stand-in for the ironSource ads SDK: the agent; ads "play" at once, raising their events in order.
+// Stand-in for the ironSource ads SDK: the agent; a rewarded video "plays" at once, an interstitial closes at the end of the next frame.
 public class IronSourceAgent
 {
 	bool _started;
@@ -39,6 +39,12 @@ public class IronSourceAgent
 		if (!_interstitialReady) return;
 		_interstitialReady = false;
 		IronSourceEvents.raiseInterstitialAdOpened();
+		EngineHost.frameEnded += closeInterstitial;
+	}
+
+	void closeInterstitial()
+	{
+		EngineHost.frameEnded -= closeInterstitial;
 		IronSourceEvents.raiseInterstitialAdClosed();
 	}
 

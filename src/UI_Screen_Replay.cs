@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class UI_Screen_Replay : UI_Screen_Thumbdrift_Base
+{
+	public UI_Screen_Replay () {}
+
+	protected override void createScreenArrangement(){
+		base.createScreenArrangement ();
+
+		createBackBtn(false);
+		createButtonSprite("gIconGameOverShare_android", handleShare);
+	}
+
+	void handleShare(MGUIInteraction uii){
+		MGSocial.ShareComplete += handleShareComplete;
+		MGSocial.ShareImage("My best run", new Texture2D(Screen.width, Screen.height));
+	}
+
+	void handleShareComplete(){
+		MGSocial.ShareComplete -= handleShareComplete;
+		MGMenuSystem.instance.openUIScreen<UI_Screen_Gameover>("didShare");
+	}
+}
