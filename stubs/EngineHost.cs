@@ -267,14 +267,19 @@ public static class EngineHost
 		MeshRenderer mr = go.GetComponent<MeshRenderer>();
 		MeshFilter mf = go.GetComponent<MeshFilter>();
 		Text text = go.GetComponent<Text>();
-		bool draws = (mr != null && mr.enabled && mf != null && mf.mesh.vertices.Length > 0) || (text != null && text.enabled && text.text.Length > 0);
-		if (draws)
+		int start = sb.Length;
+		sb.Append(new string(' ', depth * 2)).Append(go.name);
+		if ((mr != null && mr.enabled && mf != null && mf.mesh.vertices.Length > 0) || (text != null && text.enabled && text.text.Length > 0))
 		{
 			Vector3 p = cam != null ? cam.WorldToScreenPoint(go.transform.position) : go.transform.position;
-			sb.Append(new string(' ', depth * 2)).Append(go.name).Append(" (").Append(Math.Round(p.x)).Append(", ").Append(Math.Round(p.y)).Append(')');
-			if (text != null && text.enabled) sb.Append(" \"").Append(text.text.Replace("\n", " ")).Append('"');
-			sb.Append('\n');
+			sb.Append(" (").Append(Math.Round(p.x)).Append(", ").Append(Math.Round(p.y)).Append(')');
+			if (text != null) sb.Append(" \"").Append(text.text.Replace("\n", " ")).Append('"');
 		}
-		foreach (Transform child in go.transform) display(child.gameObject, cam, draws ? depth + 1 : depth, sb);
+		else start = -start - 1;
+		sb.Append('\n');
+		int childrenStart = sb.Length;
+		foreach (Transform child in go.transform) display(child.gameObject, cam, depth + 1, sb);
+		// An object that draws nothing is listed only as the parent of one that does.
+		if (start < 0 && sb.Length == childrenStart) sb.Length = -start - 1;
 	}
 }
