@@ -185,6 +185,7 @@ public class GE_Assets : MonoBehaviour {
 
 	Transform[] cars;
 	public void LoadCars(bool loadAll = true, List<string> carsToLoad = null, bool loadIfCarCode = false, string specialUnlockID = "") {
+		StartCoroutine(LoadCarsAsync(loadAll, carsToLoad, loadIfCarCode, specialUnlockID));
 	}
 
 	/// <summary>
