@@ -42,9 +42,8 @@ public static class EngineHost
 		PlayerPrefs.DeleteAll();
 		Input.keysDown.Clear();
 		Input.axes.Clear();
-		Input.mouseDown = Input.mouseHeld = Input.mouseUp = false;
+		Input.mouseUp = false;
 		Time.time = Time.deltaTime = 0f;
-		Time.frameCount = 0;
 		SetScreen(1080, 1920, 420f);
 		quitRequested = false;
 		frameEnded = null;
@@ -89,9 +88,7 @@ public static class EngineHost
 	public static void Tap(float x, float y)
 	{
 		Input.mousePosition = new Vector3(x, y, 0f);
-		Input.mouseDown = Input.mouseHeld = true;
 		Frame();
-		Input.mouseHeld = false;
 		Input.mouseUp = true;
 		Frame();
 	}
@@ -105,7 +102,6 @@ public static class EngineHost
 	{
 		Time.deltaTime = frameStep;
 		Time.time += frameStep;
-		Time.frameCount++;
 		var behaviours = new List<MonoBehaviour>();
 		foreach (GameObject go in roots.ToArray()) collect(go, behaviours);
 		foreach (MonoBehaviour b in behaviours)
@@ -120,7 +116,7 @@ public static class EngineHost
 			if (b._started && b && b.isActiveAndEnabled) send(b, "Update");
 		foreach (Routine r in _routines.ToArray()) step(r);
 		Input.keysDown.Clear();
-		Input.mouseDown = Input.mouseUp = false;
+		Input.mouseUp = false;
 		if (frameEnded != null) frameEnded();
 	}
 

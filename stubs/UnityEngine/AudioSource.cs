@@ -12,10 +12,5 @@ namespace UnityEngine
 		{
 			isPlaying = clip != null;
 		}
-
-		public void Stop()
-		{
-			isPlaying = false;
-		}
 	}
 }

@@ -7,7 +7,7 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-		internal static bool mouseDown, mouseHeld, mouseUp;
+		internal static bool mouseUp;
 
 		public static Vector3 mousePosition { get; internal set; }
 
@@ -19,16 +19,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key)
 		{
 			return keysDown.Contains(key);
-		}
-
-		public static bool GetMouseButtonDown(int button)
-		{
-			return button == 0 && mouseDown;
-		}
-
-		public static bool GetMouseButton(int button)
-		{
-			return button == 0 && mouseHeld;
 		}
 
 		public static bool GetMouseButtonUp(int button)

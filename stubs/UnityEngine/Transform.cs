@@ -48,18 +48,6 @@ namespace UnityEngine
 			set { SetParent(value, true); }
 		}
 
-		public Transform root
-		{
-			get { return _parent == null ? this : _parent.root; }
-		}
-
-		public int childCount { get { return _children.Count; } }
-
-		public Transform GetChild(int index)
-		{
-			return _children[index];
-		}
-
 		public void SetParent(Transform p)
 		{
 			SetParent(p, true);
