@@ -9,4 +9,8 @@ public class UI_Screen_LevelSelect : UI_Screen_Thumbdrift_Base
 
 		createBackBtn(false);
 	}
+
+	protected override void handleBack(MGUIInteraction uii){
+		MGMenuSystem.instance.openUIScreen<UI_Screen_MainMenu>();
+	}
 }

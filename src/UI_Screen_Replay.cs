@@ -4,11 +4,22 @@ public class UI_Screen_Replay : UI_Screen_Thumbdrift_Base
 {
 	public UI_Screen_Replay () {}
 
+	public override void init() {
+		base.init ();
+
+		// Kept out of the navigation trail, as the game over is.
+		validInScreenNavTrail = false;
+	}
+
 	protected override void createScreenArrangement(){
 		base.createScreenArrangement ();
 
 		createBackBtn(false);
 		createButtonSprite("gIconGameOverShare_android", handleShare);
+	}
+
+	protected override void handleBack(MGUIInteraction uii){
+		MGMenuSystem.instance.openUIScreen<UI_Screen_Gameover>();
 	}
 
 	void handleShare(MGUIInteraction uii){

@@ -13,6 +13,7 @@ public static class EngineHost
 
 	internal static readonly List<GameObject> roots = new List<GameObject>();
 	static readonly List<Routine> _routines = new List<Routine>();
+	internal static readonly List<UnityEngine.Object> toDestroy = new List<UnityEngine.Object>();
 	static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
 
 	internal static event Action frameEnded;
@@ -38,6 +39,7 @@ public static class EngineHost
 		foreach (GameObject go in roots.ToArray()) destroyGameObject(go);
 		roots.Clear();
 		_routines.Clear();
+		toDestroy.Clear();
 		Resources.assets.Clear();
 		PlayerPrefs.DeleteAll();
 		Input.keysDown.Clear();
@@ -118,6 +120,13 @@ public static class EngineHost
 		Input.keysDown.Clear();
 		Input.mouseUp = false;
 		if (frameEnded != null) frameEnded();
+		while (toDestroy.Count > 0)
+		{
+			UnityEngine.Object obj = toDestroy[0];
+			toDestroy.RemoveAt(0);
+			if (obj is GameObject go) destroyGameObject(go);
+			else if (obj is Component c && !(c is Transform)) destroyComponent(c);
+		}
 	}
 
 	static void collect(GameObject go, List<MonoBehaviour> into)

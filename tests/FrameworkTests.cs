@@ -25,7 +25,7 @@ public class FrameworkTests
 	{
 		Scene.Start();
 		Scene.Tap("gBtnAbout");
-		menu.openUIScreen<UI_Screen_Settings>();
+		menu.openUIScreen<UI_Screen_Missions>();
 		EngineHost.Key(KeyCode.Escape);
 		Assert.IsType<UI_Screen_About>(Scene.screen);
 		EngineHost.Key(KeyCode.Escape);

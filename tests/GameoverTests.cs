@@ -101,4 +101,39 @@ public class GameoverTests
 		Assert.Equal(1f, alpha());
 		Assert.False(GE_GameSettings.hasPurchasediAP("gopremium"));
 	}
+
+	[Fact]
+	public void BackFromReplayLevelSelectAndSettingsLeadsOnAndTheMenuQuits()
+	{
+		Scene.Start();
+		GE_Main.instance.startLevel(Data.Tracks.tutorial);
+		end(0, 0, 100);
+		Scene.Tap("gIconGameOverShare_android");
+		EngineHost.Wait(0.5f);
+		Scene.Tap("gIconGameOverShare_android");
+		EngineHost.Wait(1f);
+		Scene.Tap("gIconGameOverHome");
+		EngineHost.Key(KeyCode.Escape);
+		Assert.IsType<UI_Screen_MainMenu>(Scene.screen);
+		Assert.True(EngineHost.quitRequested);
+		Scene.Start();
+		GE_Main.instance.startLevel(Data.Tracks.tutorial);
+		end(0, 0, 100);
+		Scene.Tap("gIconGameOverShare_android");
+		Scene.Tap("gBtnBack");
+		Assert.IsType<UI_Screen_Gameover>(Scene.screen);
+		((UI_Screen_Gameover)Scene.screen).GoToSettings();
+		EngineHost.Key(KeyCode.Escape);
+		Assert.IsType<UI_Screen_MainMenu>(Scene.screen);
+		GE_Main.instance.startLevel(Data.Tracks.tutorial);
+		end(0, 0, 100);
+		Scene.Tap("gIconCustomizeGameover");
+		EngineHost.Wait(0.2f);
+		Scene.Tap("gBtnBack");
+		Scene.Tap("gBtnBack");
+		Assert.IsType<UI_Screen_MainMenu>(Scene.screen);
+		// The framework's back handling replaces the menu, whose own back key still runs in that frame.
+		EngineHost.Key(KeyCode.Escape);
+		Assert.True(EngineHost.quitRequested);
+	}
 }

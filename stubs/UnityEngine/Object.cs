@@ -43,11 +43,10 @@ namespace UnityEngine
 			return name;
 		}
 
+		// Takes effect at the end of the frame, as the engine's does; until then the object is still there.
 		public static void Destroy(Object obj)
 		{
-			if (obj is GameObject go) EngineHost.destroyGameObject(go);
-			else if (obj is Component c && !(c is Transform)) EngineHost.destroyComponent(c);
-			else if (obj) obj._destroyed = true;
+			if (obj && !EngineHost.toDestroy.Contains(obj)) EngineHost.toDestroy.Add(obj);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
