@@ -25,6 +25,9 @@ public static class GameScene
 	public static GameObject Build()
 	{
 		EngineHost.Reset();
+		// The game's products, as the store's console lists them.
+		SA.Android.Vending.Billing.AN_Billing.Inventory.AddProduct(MGIAP.GO_PREMIUM, "$1.99");
+		SA.Android.Vending.Billing.AN_Billing.Inventory.AddProduct(MGIAP.PIGGY_BANK, "$0.99");
 		foreach (string[] sheet in _sheets)
 		{
 			// Blank 256 x 256 frames, eight to a row of a 2048 x 2048 texture.

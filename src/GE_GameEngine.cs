@@ -82,6 +82,8 @@ public class GE_GameEngine : MonoBehaviour
 		{
 			GE_GameSettings.setDistanceRecord(_level, playerDist);
 		}
+		// The track's leaderboard takes the distance as the game over shows it.
+		MGGameServices.SubmitScore((int)Mathf.Round(playerDist / 10f), currentLevel.leaderboardID);
 		if(_level == Data.Tracks.tutorial)
 		{
 			GE_GameSettings.hasPlayedTutorial = true;

@@ -311,6 +311,7 @@ public class MGGameServices
             });
         }
         Debug.Log ("Starting initial sign in");
+        ToggleLogin();
     }
 
     // submits what was queued while signed out, then tells listeners

@@ -8,11 +8,18 @@ public class ServicesTests
 		if (MGGameServices.isReady) MGGameServices.ToggleLogin();
 	}
 
-	static void gameOver(Data.Tracks t)
+	static void gameOver(Data.Tracks t, float dist)
 	{
 		GE_Main.instance.startLevel(t);
+		GE_GameEngine.instance.playerDist = dist;
 		GE_GameEngine.instance.setGameoverUI();
 		EngineHost.Wait(1f);
+	}
+
+	static int best(string lb)
+	{
+		MGGameServices.LoadScores(lb);
+		return MGGameServices.GetAllTimeBest(lb);
 	}
 
 	[Fact]
@@ -21,6 +28,7 @@ public class ServicesTests
 		MGIAP.isStoreReady = false;
 		Scene.Start();
 		Assert.True(MGIAP.isStoreReady);
+		Assert.Equal("$1.99", MGIAP.BailGetPrice(MGIAP.GO_PREMIUM));
 		string got = "";
 		System.Action<IAP_GENERIC_STATE, string> h = (s, id) => got += s + id;
 		MGIAP.TransactionComplete += h;
@@ -92,16 +100,21 @@ public class ServicesTests
 	}
 
 	[Fact]
-	public void GameOverLeaderboardButtonShowsOnlyWhileSignedInAndShowsTheTracksBoard()
+	public void ANormalStartSignsInAndARunsDistanceReachesItsTracksBoardNowOrAtTheNextSignIn()
 	{
-		Scene.Start();
 		signOut();
-		gameOver(Data.Tracks.daytona);
-		Assert.Null(Scene.Find("gIconGameOverLeaderboard"));
-		MGGameServices.ToggleLogin();
-		gameOver(Data.Tracks.daytona);
+		Scene.Start();
+		Assert.True(MGGameServices.isReady);
+		gameOver(Data.Tracks.daytona, 1236f);
+		Assert.Equal(124, best("lb_daytona"));
 		Scene.Tap("gIconGameOverLeaderboard");
 		Assert.Contains("Games: showing leaderboard lb_daytona", EngineHost.log);
+		signOut();
+		gameOver(Data.Tracks.tutorial, 2344f);
+		Assert.Null(Scene.Find("gIconGameOverLeaderboard"));
+		Assert.True(best("lb_tutorial") < 234);
+		MGGameServices.ToggleLogin();
+		Assert.Equal(234, best("lb_tutorial"));
 		signOut();
 	}
 }

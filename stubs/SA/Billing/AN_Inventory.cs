@@ -17,13 +17,14 @@ namespace SA.Android.Vending.Billing
 			return Products.Find(p => p.ProductId == productId);
 		}
 
-		// For tests only: the game never adds products or purchases.
+		// The store's product list, as its console would set it.
 		public void AddProduct(string productId, string price)
 		{
 			Products.Add(new AN_ProductDetails(productId, price));
 		}
 
-		public void AddPurchase(string productId)
+		// For tests only: the store takes no payment.
+		internal void AddPurchase(string productId)
 		{
 			Purchases.Add(new AN_Purchase(productId));
 		}
