@@ -9,7 +9,8 @@ public class CarDataList
 		{
 			new CarStringData { prefabName = "compact", carDataID = "Compact" },
 			new CarStringData { prefabName = "santa", carDataID = "Santa" },
-			new CarStringData { prefabName = "random", carDataID = "Random" }
+			new CarStringData { prefabName = "random", carDataID = "Random" },
+			new CarStringData { prefabName = "pickup", carDataID = "Pickup" }
 		};
 	}
 }

@@ -12,7 +12,8 @@ public static class Data
 	{
 		new DataTypes.Cars { id = "1", DataID = "Compact", coinPurchasable = true },
 		new DataTypes.Cars { id = "2", DataID = "Santa" },
-		new DataTypes.Cars { id = "3", DataID = "Random" }
+		new DataTypes.Cars { id = "3", DataID = "Random" },
+		new DataTypes.Cars { id = "4", DataID = "Pickup", coinPurchasable = true }
 	};
 
 	public static DataTypes.Tracks[] TrackData =

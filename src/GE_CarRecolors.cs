@@ -38,9 +38,9 @@ public class GE_CarColorSwatch
 
     private Color HsvToRgb(Vector3 HSV)
     {
-        // Scales hue to six sectors of 0..6. S, s and v are the low, falling and rising channels,
-        // using the fraction H - floor(H).
-        float H = HSV.x * 6;
+        // Scales hue to six sectors of 0..6, hue 1 closing the circle on hue 0. S, s and v are the
+        // low, falling and rising channels, using the fraction H - floor(H).
+        float H = HSV.x % 1 * 6;
         float S = HSV.z * (1 - HSV.y);
         float s = HSV.z * (1 - (HSV.y * (H - Mathf.Floor(H))));
         float v = HSV.z * (1 - (HSV.y * (1 - (H - Mathf.Floor(H)))));

@@ -28,7 +28,7 @@ public class MGMain : MGCoreSystem
 		foreach(string f in pfd.prefabs)
 		{
 			string g = f.Replace(".prefab", string.Empty);
-			s += "\tpublic static string " + string.Concat(parentPrepend, pfd.name, "_", g) + " = \"" + directoryPrepend + pfd.name + "/" + g + "\";\n";
+			s += "\tpublic static string " + string.Concat(parentPrepend, pfd.name, "_", g) + " = \"" + (pfd.name != "root" ? directoryPrepend + pfd.name : "Prefabs") + "/" + g + "\";\n";
 		}
 
 		foreach(var fd in pfd.directories) 

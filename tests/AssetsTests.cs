@@ -16,9 +16,9 @@ public class AssetsTests
 		Assert.Equal(cars.Length, a.carAmount);
 		for (int i = 0; i < cars.Length; i++)
 			Assert.Equal(cars[i].prefabName + cars[i].carDataID + i, a.carPrefabNames[i] + a.carDataIDs[i] + a.carIDToIndDict[cars[i].carDataID]);
-		Assert.Equal(1, a.getNumLockedCarsFromSheet());
+		Assert.Equal(2, a.getNumLockedCarsFromSheet());
 		GE_GameSettings.unlockCar("Compact");
-		Assert.Equal(0, a.getNumLockedCarsFromSheet());
+		Assert.Equal(1, a.getNumLockedCarsFromSheet());
 		a.LoadCarsSMG(false, new List<string> { "Santa" });
 		a.LoadCarsSMG(false, new List<string> { "Santa", "Compact" });
 		Assert.Equal("Compact Santa", string.Join(" ", a.loadedCarsList.ConvertAll(c => c.carDataID)));
@@ -27,7 +27,7 @@ public class AssetsTests
 		Assert.False(a.carsLoaded);
 		EngineHost.Wait(0.1f);
 		Assert.True(a.carsLoaded);
-		Assert.Equal("Compact Santa Random", string.Join(" ", a.loadedCarsList.ConvertAll(c => c.carDataID)));
-		Assert.Equal(3, a.loadedCars.Count);
+		Assert.Equal("Compact Santa Random Pickup", string.Join(" ", a.loadedCarsList.ConvertAll(c => c.carDataID)));
+		Assert.Equal(4, a.loadedCars.Count);
 	}
 }

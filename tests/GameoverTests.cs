@@ -66,7 +66,7 @@ public class GameoverTests
 	[Fact]
 	public void FixedTrackRetryNotifierCustomiseAndRemoveAds()
 	{
-		Scene.Start(() => { PlayerPrefs.SetString("freeCarDay", System.DateTime.Today.ToString("yyyyMMdd")); GE_GameSettings.addCoins(500); });
+		Scene.Start(() => { PlayerPrefs.SetString("freeCarDay", System.DateTime.Today.ToString("yyyyMMdd")); GE_GameSettings.addCoins(500); GE_GameSettings.unlockCar("Compact"); });
 		GE_Main.instance.startLevel(Data.Tracks.daytona);
 		end(0, 0, 900);
 		string d = EngineHost.Display();

@@ -104,6 +104,7 @@ public class PartsTests
 		Assert.Equal(new Color(1f, 0.5f, 0.5f), rc.GetSwatchColor1(0));
 		Assert.Equal(new Color(0.25f, 0.5f, 0f), rc.GetSwatchColor2(0));
 		Assert.Equal(Color.black, rc.GetSwatchColor1(1));
+		Assert.Equal(new Color(1f, 0f, 0f), new GE_CarColorSwatch { hue = 1f }.GetSwatchColor1());
 		Assert.Equal(Color.black, rc.GetSwatchColor2(-1));
 		Material mat = new Material(Shader.Find("car"));
 		rc.SetPropertiesToMaterial(1, mat);

@@ -12,12 +12,13 @@ public class PrefabTableTests
 		Directory.CreateDirectory(forest);
 		File.WriteAllText(Path.Combine(forest, "forestpiece_test.prefab"), "");
 		File.WriteAllText(Path.Combine(forest, "forestpiece_test.prefab.meta"), "");
+		File.WriteAllText(Path.Combine(dataPath, "Resources", "Prefabs", "top.prefab"), "");
 		EngineHost.Reset();
 		EngineHost.SetDataPath(dataPath);
 
 		new GameObject("main").AddComponent<MGMain>().collectPrefabs();
 
-		string expected = File.ReadAllText(Path.Combine(Repo.root, "src", "PrefabTable.cs"));
+		string expected = File.ReadAllText(Path.Combine(Repo.root, "src", "PrefabTable.cs")).Replace("{\n", "{\n\tpublic static string root_top = \"Prefabs/top\";\n");
 		Assert.Equal(expected, File.ReadAllText(Path.Combine(dataPath, "PrefabTable.cs")));
 		Directory.Delete(dataPath, true);
 	}
