@@ -11,7 +11,7 @@ public static class GameScene
 		new[] { "sheet_ui_bg", "gBG" },
 		new[] { "sheet_ui_title", "gMainLogo" },
 		new[] { "sheet_ui_menu", "gBtnplayBase", "gBtnPlayIcon", "g256Square", "gBtnTrophy", "gBtnCog", "gBtnAbout", "gBtnTrailer", "gSquareBtn",
-			"gBtnFailybrakes", "gRectangleBtn", "gBtnBack", "gBtnMedWhite", "gSliderHandle", "gWarningMarker" },
+			"gRectangleBtn", "gBtnBack", "gBtnMedWhite", "gSliderHandle", "gWarningMarker" },
 		new[] { "sheet_ui_dm", "gIconTrophy", "gCoinIcon", "gRespawnIcon", "gIconReplaykit", "gIconGameOverShare_android", "gIconCustomizeGameover",
 			"gIconGameOverHome", "gIconGameOverLeaderboard" },
 		new[] { "sheet_ui_levelSelect" },
@@ -38,7 +38,7 @@ public static class GameScene
 			EngineHost.RegisterAsset("spritesheets/" + sheet[0] + "_frames", new TextAsset(frames.ToString()) { name = sheet[0] + "_frames" });
 		}
 		foreach (string sound in _sounds)
-			EngineHost.RegisterAsset("sound/" + sound, AudioClip.Create(sound, 44100, 1, 44100, false));
+			EngineHost.RegisterAsset("sound/" + sound, AudioClip.Create(sound));
 
 		Transform firstCar = null;
 		int order = 0;

@@ -1,4 +1,4 @@
 public static class DTranslation
 {
-	public enum eLanguage { en, fr, de, es, ja }
+	public enum eLanguage { en, ja }
 }

@@ -5,7 +5,7 @@ public static class GE_GameSettings
 {
 	public const int carCost = 500;
 	public static readonly bool showFailyBrakesButton = false;
-	public const string failyBrakesURLAndroid = "http://www.failybrakes.example/android";
+	public const string failyBrakesURLAndroid = "http://www.othergame.example/android";
 
 	static readonly Random _random = new Random();
 

@@ -72,8 +72,8 @@ public class MGBaseObject : MonoBehaviour
 		set { Vector3 e = transform.localEulerAngles; e.z = value * Mathf.Rad2Deg; transform.localEulerAngles = e; }
 	}
 
-	public float w { get { return baseW * System.Math.Abs(transform.lossyScale.x); } }
-	public float h { get { return baseH * System.Math.Abs(transform.lossyScale.y); } }
+	public float w { get { return baseW * Mathf.Abs(transform.lossyScale.x); } }
+	public float h { get { return baseH * Mathf.Abs(transform.lossyScale.y); } }
 	public float w2 { get { return w / 2f; } }
 	public float h2 { get { return h / 2f; } }
 
@@ -87,7 +87,7 @@ public class MGBaseObject : MonoBehaviour
 	public bool containsPoint(Vector3 point)
 	{
 		Vector3 p = transform.InverseTransformPoint(point);
-		return System.Math.Abs(p.x) <= baseW / 2f && System.Math.Abs(p.y) <= baseH / 2f;
+		return Mathf.Abs(p.x) <= baseW / 2f && Mathf.Abs(p.y) <= baseH / 2f;
 	}
 
 	public void destruct()

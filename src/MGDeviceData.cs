@@ -9,7 +9,7 @@ public static class MGDeviceData
 		{
 			float w = Screen.width;
 			float h = Screen.height;
-			return System.MathF.Sqrt(w * w + h * h) / Screen.dpi >= 7f;
+			return Mathf.Sqrt(w * w + h * h) / Screen.dpi >= 7f;
 		}
 	}
 }

@@ -26,7 +26,7 @@ public class MGTextField : MGBaseObject
 		uText = gameObject.AddComponent<Text>();
 		uText.alignment = h == hAlign.left ? TextAnchor.MiddleLeft : h == hAlign.right ? TextAnchor.MiddleRight : TextAnchor.MiddleCenter;
 		uText.color = color ?? defaultColor;
-		uText.font = font ?? defaultFont;
+		uText.font = font == null ? defaultFont : font;
 		uText.fontSize = size;
 		_wrapWidth = width;
 		setString(text);
@@ -39,11 +39,11 @@ public class MGTextField : MGBaseObject
 		baseH = uText.preferredHeight;
 		if(_wrapWidth > 0 && baseW > _wrapWidth)
 		{
-			int perLine = System.Math.Max(1, (int)(_wrapWidth / uText.fontSize));
+			int perLine = Mathf.Max(1, (int)(_wrapWidth / uText.fontSize));
 			int lines = 0;
 			foreach(string line in uText.text.Split('\n'))
 			{
-				lines += System.Math.Max(1, (line.Length + perLine - 1) / perLine);
+				lines += Mathf.Max(1, (line.Length + perLine - 1) / perLine);
 			}
 			baseW = _wrapWidth;
 			baseH = lines * uText.fontSize;

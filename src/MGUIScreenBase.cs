@@ -176,8 +176,8 @@ public class MGUIScreenBase : MonoBehaviour
 	{
 		Transform parent = text.transform.parent;
 		Vector3 parentScale = parent != null ? parent.lossyScale : Vector3.one;
-		float fitW = text.baseW > 0f ? fitTo.w * a / (text.baseW * Math.Abs(parentScale.x)) : 1f;
-		float fitH = text.baseH > 0f ? fitTo.h * b / (text.baseH * Math.Abs(parentScale.y)) : 1f;
-		text.s = Math.Min(1f, Math.Min(fitW, fitH));
+		float fitW = text.baseW > 0f ? fitTo.w * a / (text.baseW * Mathf.Abs(parentScale.x)) : 1f;
+		float fitH = text.baseH > 0f ? fitTo.h * b / (text.baseH * Mathf.Abs(parentScale.y)) : 1f;
+		text.s = Mathf.Min(1f, Mathf.Min(fitW, fitH));
 	}
 }

@@ -24,7 +24,7 @@ public static class EngineHost
 	class Routine
 	{
 		public MonoBehaviour owner;
-		public Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		public IEnumerator routine;
 		public float waitUntil;
 	}
 
@@ -46,17 +46,12 @@ public static class EngineHost
 		Input.axes.Clear();
 		Input.mouseUp = false;
 		Time.time = Time.deltaTime = 0f;
-		SetScreen(1080, 1920, 420f);
+		Screen.width = 1080;
+		Screen.height = 1920;
+		Screen.dpi = 420f;
 		quitRequested = false;
 		frameEnded = null;
 		log.Clear();
-	}
-
-	public static void SetScreen(int width, int height, float dpi)
-	{
-		Screen.width = width;
-		Screen.height = height;
-		Screen.dpi = dpi;
 	}
 
 	public static void SetDataPath(string path)
@@ -139,8 +134,7 @@ public static class EngineHost
 
 	internal static void startCoroutine(MonoBehaviour owner, IEnumerator routine)
 	{
-		var r = new Routine { owner = owner };
-		r.stack.Push(routine);
+		var r = new Routine { owner = owner, routine = routine };
 		_routines.Add(r);
 		step(r);
 	}
@@ -149,21 +143,19 @@ public static class EngineHost
 	{
 		while (true)
 		{
-			if (!r.owner || !r.owner.isActiveAndEnabled || r.stack.Count == 0)
+			if (!r.owner || !r.owner.isActiveAndEnabled)
 			{
 				_routines.Remove(r);
 				return;
 			}
 			if (Time.time < r.waitUntil) return;
-			IEnumerator top = r.stack.Peek();
-			if (!top.MoveNext())
+			if (!r.routine.MoveNext())
 			{
-				r.stack.Pop();
-				continue;
+				_routines.Remove(r);
+				return;
 			}
-			object current = top.Current;
-			if (current is IEnumerator nested) r.stack.Push(nested);
-			else if (current is WaitForSeconds w)
+			object current = r.routine.Current;
+			if (current is WaitForSeconds w)
 			{
 				r.waitUntil = Time.time + w.seconds;
 				return;
@@ -172,7 +164,7 @@ public static class EngineHost
 		}
 	}
 
-	internal static void send(Component c, string message, params object[] args)
+	internal static void send(Component c, string message)
 	{
 		if (!(c is MonoBehaviour)) return;
 		Type type = c.GetType();
@@ -181,10 +173,10 @@ public static class EngineHost
 		{
 			for (Type t = type; method == null && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (m.Name == message && m.GetParameters().Length == args.Length) method = m;
+					if (m.Name == message && m.GetParameters().Length == 0) method = m;
 			_methods[key] = method;
 		}
-		if (method != null) method.Invoke(c, args);
+		if (method != null) method.Invoke(c, null);
 	}
 
 	internal static void wakeComponent(Component c)

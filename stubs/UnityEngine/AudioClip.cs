@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+		public static AudioClip Create(string name)
 		{
 			return new AudioClip { name = name };
 		}

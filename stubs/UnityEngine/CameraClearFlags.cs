@@ -3,9 +3,6 @@ namespace UnityEngine
 {
 	public enum CameraClearFlags
 	{
-		Skybox,
-		SolidColor,
-		Depth,
-		Nothing
+		SolidColor
 	}
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public override string name
 		{
 			get { return _gameObject != null ? _gameObject.name : null; }
-			set { _gameObject.name = value; }
 		}
 
 		public T GetComponent<T>()

@@ -3,13 +3,6 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None,
-		Escape,
-		Return,
-		Space,
-		UpArrow,
-		DownArrow,
-		LeftArrow,
-		RightArrow
+		Escape
 	}
 }

@@ -51,17 +51,11 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			return Instantiate(original, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
 			GameObject source = original as GameObject ?? (original as Component).gameObject;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = cloneHierarchy(source, map);
 			foreach (var pair in map)
 				if (pair.Key is Component c && !(c is Transform)) copyFields(c, (Component)pair.Value, map);
-			if (parent != null) copy.transform.SetParent(parent, false);
 			EngineHost.wake(copy);
 			return (T)map[original];
 		}

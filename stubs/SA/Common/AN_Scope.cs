@@ -3,11 +3,8 @@ namespace SA.Android.GMS.Common
 {
 	public class AN_Scope
 	{
-		internal AN_Scope(string name)
+		internal AN_Scope()
 		{
-			Name = name;
 		}
-
-		public string Name { get; }
 	}
 }

@@ -5,6 +5,6 @@ namespace SA.Android.GMS.Drive
 {
 	public static class AN_Drive
 	{
-		public static AN_Scope SCOPE_APPFOLDER { get; } = new AN_Scope("drive.appdata");
+		public static AN_Scope SCOPE_APPFOLDER { get; } = new AN_Scope();
 	}
 }
