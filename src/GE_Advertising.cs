@@ -162,20 +162,20 @@ public class GE_Advertising : MonoBehaviour
     {
         Debug.LogWarning("IronSource: Reward Ad CLOSED");
         // Raised on close whether or not a reward was earned.
-        OnRewardAdFinished();
+        OnRewardAdFinished?.Invoke();
     }
 
     public void RDidOpen()
     {
         Debug.LogWarning("IronSource: Reward Ad OPENED");
-        OnRewardAdOpened();
+        OnRewardAdOpened?.Invoke();
     }
 
     public void RDidReward(IronSourcePlacement obj)
     {
         Debug.LogWarning("IronSource: Reward Ad REWARDED - " + obj.getPlacementName());
         // The placement name is only logged. Listeners receive no placement data.
-        OnRewardAdRewarded();
+        OnRewardAdRewarded?.Invoke();
     }
 
     public void OnInterstisialsLoaded()

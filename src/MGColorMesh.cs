@@ -127,6 +127,7 @@ public class MGColorMesh : MonoBehaviour
 		switch(objectMode)
 		{
 		case ENUM_ObjectMode.triangles_doubleBufferedWithLifespanAndFade:
+		case ENUM_ObjectMode.quads_doubleBufferedWithLifespanAndFade:
 			for (var i = 0; i < _tNum; i++)
 			{
 				if(_triangles_listCurrent[i].lifespan > 0)
@@ -169,6 +170,9 @@ public class MGColorMesh : MonoBehaviour
 
 
 		case ENUM_ObjectMode.triangles_singleBufferedWithMovement:
+		case ENUM_ObjectMode.triangles_static:
+		case ENUM_ObjectMode.quads_singleBufferedWithMovement:
+		case ENUM_ObjectMode.quads_static:
 			for (var i = 0; i < _tNum; i++)
 			{
 

@@ -226,7 +226,7 @@ public class MGGameServices
     }
 
     public static bool IsAchievementAlreadyOnServer(string id) {
-        return MGLocalStorage.getFloat("ach_" + id, 0.0f) < 100.0f;
+        return MGLocalStorage.getFloat("ach_" + id, 0.0f) >= 100.0f;
     }
 
     public static void SetAchievementCompleteOnServer(string id) {
@@ -283,7 +283,7 @@ public class MGGameServices
                         {
                             isReadyAndroid = false;
                         }
-                        Debug.Log("Google play " + isReadyAndroid + " " + signInResult.Account.GetDisplayName());
+                        Debug.Log("Google play " + isReadyAndroid + " " + signInResult.Account?.GetDisplayName());
 
 
                     });

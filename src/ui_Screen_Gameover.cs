@@ -423,8 +423,8 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 
 		MGMeshUtil.setMeshColor(_removeAdsBtn, new Color(1, 1, 1, 0.5f));
 		_iapInProgress = true;
-		// Subscribe before starting the purchase so no state change is missed. The failed and
-		// succeeded branches unsubscribe again.
+		// Subscribe before starting the purchase so no state change is missed. Each state's
+		// branch unsubscribes again.
 		MGIAP.TransactionComplete += purchaseCallback;
 		MGIAP.BailPurchaseItem("gopremium");
 
@@ -441,8 +441,9 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 
 			case IAP_GENERIC_STATE.deferred:
 				Debug.Log("pending purchase -- handle deferred callback");
-				// Stays subscribed so a later result for the deferred purchase still arrives. The
-				// lock and dimming below are still released.
+				// Unsubscribes like the other branches, so a later tap or a closed screen takes no
+				// second callback; an approved purchase comes back through the restore at start.
+				MGIAP.TransactionComplete -= purchaseCallback;
 				_waitingForPurchaseApproval = true;
 				break;
 
@@ -515,14 +516,14 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 			{
 				_coinAnimationTimer += MGTime.deltaTime;
 
-				// Counting waits 2.1 s. The sub timer is never reset, so once it passes 0.15 s one
-				// coin moves per frame, each with a sound: 60 coins take 60 frames.
+				// Counting waits 2.1 s, then one coin moves, with a sound, every 0.15 s.
 				if (_coinAnimationTimer > 2.1f)
 				{
 					_coinAnimationSubTimer += MGTime.deltaTime;
 
 					if (_coinAnimationSubTimer > 0.15f)
 					{
+						_coinAnimationSubTimer = 0f;
 						_numCoinsEarned--;
 						_numCoinsPre++;
 						MGSoundManager.instance.playSoundByName("coinCollect");

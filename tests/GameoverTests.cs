@@ -35,7 +35,7 @@ public class GameoverTests
 		EngineHost.Wait(1.5f);
 		int counted = int.Parse(text(total)), left = int.Parse(text(badge));
 		Assert.True(counted > 0 && left < 70 && counted + left == 70);
-		EngineHost.Wait(1.5f);
+		EngineHost.Wait(12f);
 		Assert.Equal("70+0", text(total) + text(badge));
 		Assert.False(badge.gameObject.activeSelf);
 		for (int i = 0; i < 2; i++)

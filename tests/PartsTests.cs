@@ -55,6 +55,17 @@ public class PartsTests
 		Assert.Equal(9, m.triangles.Length);
 		Assert.Equal(new Vector3(9f, 2f, 0f), m.vertices[0]);
 		Assert.Equal(red, m.colors[0]);
+		foreach (MGColorMesh.ENUM_ObjectMode mode in new[] { MGColorMesh.ENUM_ObjectMode.triangles_static, MGColorMesh.ENUM_ObjectMode.quads_static, MGColorMesh.ENUM_ObjectMode.quads_singleBufferedWithMovement, MGColorMesh.ENUM_ObjectMode.quads_doubleBufferedWithLifespanAndFade })
+		{
+			cm = colorMesh(2, out m);
+			cm.objectMode = mode;
+			cm.addQuad(Vector3.zero, new Vector2(1f, 2f), red, 0.5f);
+			EngineHost.Frame();
+			EngineHost.Frame();
+			Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, m.triangles);
+			Assert.Equal(new Vector3(1f, -2f, 0f), m.vertices[5]);
+			Assert.Equal(mode == MGColorMesh.ENUM_ObjectMode.quads_doubleBufferedWithLifespanAndFade ? red * 0.5f : red, m.colors[0]);
+		}
 	}
 
 	[Fact]

@@ -96,6 +96,9 @@ public class ServicesTests
 		Assert.Equal(200f, SA.Android.GMS.Games.AN_Games.GetAchievementProgress("a1") + SA.Android.GMS.Games.AN_Games.GetAchievementProgress("a2"));
 		Assert.Contains("Games: achievement unlocked: a1", EngineHost.log);
 		Assert.DoesNotContain("Games: achievement unlocked: a2", EngineHost.log);
+		Assert.False(MGGameServices.IsAchievementAlreadyOnServer("a3"));
+		MGGameServices.SetAchievementCompleteOnServer("a3");
+		Assert.True(MGGameServices.IsAchievementAlreadyOnServer("a3"));
 		signOut();
 	}
 
