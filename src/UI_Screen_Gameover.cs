@@ -102,7 +102,7 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 
 		// The custom input value is read once and cleared at once, so a "didShare" mark can earn
 		// the share bonus on only one game over.
-		string WIP = readCustomInputVal();
+		string customInput = readCustomInputVal();
 		setCustomInputVal(string.Empty);
 		// Add coins
 		GE_GameSettings.addCoins(newNumCoins);
@@ -113,7 +113,7 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 		_numCoinsPre = GE_GameSettings.coinsPreAddition;
 		_numCoinsEarned = newNumCoins;
 
-		if (WIP == "didShare" && GE_GameSettings.eligibleForShareCoins)
+		if (customInput == "didShare" && GE_GameSettings.eligibleForShareCoins)
 		{
 			// The 100 share coins go into the counted-up amount here; eligibility is checked
 			// first, so an ineligible share adds nothing.
@@ -193,10 +193,10 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 		// in handleReplay.
 		if (GE_GameEngine.instance.currentLevel.fixedTrack && videoReplays == 0)
 		{
-			MGTextField WIP1 = createText(Data.copy.daytona_WatchVideoTryAgain, MGTextField.hAlign.right, MGTextField.vAlign.center, Color.black, null, 50, MGUIScreenBase.rightBorder * 0.75f);
-			WIP1.lx = -135;
-			WIP1.y = bbtotal - 2;
-			WIP1.lz = -5;
+			MGTextField watchVideoText = createText(Data.copy.daytona_WatchVideoTryAgain, MGTextField.hAlign.right, MGTextField.vAlign.center, Color.black, null, 50, MGUIScreenBase.rightBorder * 0.75f);
+			watchVideoText.lx = -135;
+			watchVideoText.y = bbtotal - 2;
+			watchVideoText.lz = -5;
 		}
 
 		// After one replay, the replay button is hidden and the counter reset, so the next game
