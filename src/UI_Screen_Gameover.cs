@@ -89,7 +89,7 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 			// whether premium or the player's opt-in caused it.
 			if (GE_GameEngine.instance.coinMultiplier > 1 && GE_GameEngine.instance.getNumCoinsTotal() > 0)
 			{
-				if (GE_GameSettings.hasPurchasediAP("gopremium"))
+				if (GE_GameSettings.hasPurchasediAP(MGIAP.GO_PREMIUM))
 				{
 					GE_Analytics.AcquireCoins(GE_GameEngine.instance.getNumCoinsTotal(), "premium-auto-double");
 				}
@@ -320,7 +320,7 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 			lb.x = MGUIScreenBase.rightBorder - lb.h2 - 50;
 		}
 
-		if (!GE_GameSettings.hasPurchasediAP("gopremium") && (!GE_GameEngine.instance.currentLevel.fixedTrack))
+		if (!GE_GameSettings.hasPurchasediAP(MGIAP.GO_PREMIUM) && (!GE_GameEngine.instance.currentLevel.fixedTrack))
 		{
 			MGTextField.defaultFont = GE_Assets.instance.currentFont;
 			_removeAdsBtn = createLabeledButtonSprite(GE_CopyDeck.RemoveAds, "gRectangleBtn", handleRemoveAds, "", -1, 1.25f);
@@ -352,9 +352,9 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 			_coinsAdditional.z = _coinsAdditionalBase.z - 100;
 			_coinsAdditional.transform.SetParent(_coinsAdditionalBase.transform);
 			ScaleTextFitObject(_coinsAdditional, _coinsAdditionalBase, 0.7f, 0.6f);
-			// About 11 degrees, set after the text is fitted and parented, so the label tilts with
+			// 11 degrees, set after the text is fitted and parented, so the label tilts with
 			// its base.
-			_coinsAdditionalBase.rz = 0.19198622f;
+			_coinsAdditionalBase.rz = 11f * Mathf.Deg2Rad;
 		}
 	}
 
@@ -426,9 +426,9 @@ public class UI_Screen_Gameover : UI_Screen_Thumbdrift_Base
 		// Subscribe before starting the purchase so no state change is missed. Each state's
 		// branch unsubscribes again.
 		MGIAP.TransactionComplete += purchaseCallback;
-		MGIAP.BailPurchaseItem("gopremium");
+		MGIAP.BailPurchaseItem(MGIAP.GO_PREMIUM);
 
-		GE_Analytics.PurchaseBegin("gopremium");
+		GE_Analytics.PurchaseBegin(MGIAP.GO_PREMIUM);
 	}
 
 	public void purchaseCallback(IAP_GENERIC_STATE inState, string productID)
