@@ -38,29 +38,29 @@ public class GE_CarColorSwatch
 
     private Color HsvToRgb(Vector3 HSV)
     {
-        // Scales hue to six sectors of 0..6, hue 1 closing the circle on hue 0. S, s and v are the
-        // low, falling and rising channels, using the fraction H - floor(H).
+        // Scales hue to six sectors of 0..6, hue 1 closing the circle on hue 0. The falling and
+        // rising channels use the fraction H - floor(H).
         float H = HSV.x % 1 * 6;
-        float S = HSV.z * (1 - HSV.y);
-        float s = HSV.z * (1 - (HSV.y * (H - Mathf.Floor(H))));
-        float v = HSV.z * (1 - (HSV.y * (1 - (H - Mathf.Floor(H)))));
+        float low = HSV.z * (1 - HSV.y);
+        float falling = HSV.z * (1 - (HSV.y * (H - Mathf.Floor(H))));
+        float rising = HSV.z * (1 - (HSV.y * (1 - (H - Mathf.Floor(H)))));
 
         Vector3 rgb;
 
         // Example: hue 0.5 with S and V of 1 gives H = 3 and fraction 0. The H < 4 branch then
         // yields (0, 1, 1), which is cyan.
         if (H < 1)
-            rgb = new Vector3(HSV.z, v, S);
+            rgb = new Vector3(HSV.z, rising, low);
         else if (H < 2)
-            rgb = new Vector3(s, HSV.z, S);
+            rgb = new Vector3(falling, HSV.z, low);
         else if (H < 3)
-            rgb = new Vector3(S, HSV.z, v);
+            rgb = new Vector3(low, HSV.z, rising);
         else if (H < 4)
-            rgb = new Vector3(S, s, HSV.z);
+            rgb = new Vector3(low, falling, HSV.z);
         else if (H < 5)
-            rgb = new Vector3(v, S, HSV.z);
+            rgb = new Vector3(rising, low, HSV.z);
         else
-            rgb = new Vector3(HSV.z, S, s);
+            rgb = new Vector3(HSV.z, low, falling);
 
         return new Color(rgb.x, rgb.y, rgb.z);
     }
