@@ -116,7 +116,7 @@ public class UI_Screen_MainMenu : UI_Screen_Thumbdrift_Base
 		float carCamOffsetX = -1130;
 
 		if(Screen.width > Screen.height){
-			float camRatio = (float)Screen.height / (float)Screen.width;
+			float camRatio = (float)Screen.height / Screen.width;
 
 			carCamOffsetX *= camRatio;
 		}
